@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GUI_01_BtnInfo : GUI_Btn
+{
+	void OnClick ()
+	{
+		GUIRoot.Instance.SetGUIState ("info");
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GUI_02_BtnBack : GUI_Btn
+{
+	void OnClick ()
+	{
+		if (enabled) {
+			GUIRoot.Instance.SetGUIState ("title");
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class GUI_03_BtnPause : GUI_Btn
+{		
+	private Vector3 resetPosition;
+	private Vector3 startScale;
+	
+	private void Awake ()
+	{
+		startScale = this.gameObject.transform.localScale;
+		resetPosition = this.gameObject.transform.localPosition;
+	}
+	
+	protected override void OnPress (bool isDown)
+	{
+		if (isDown) {
+			_g_LevelController.GUITouch = true;
+		}
+	}
+	
+	void OnClick ()
+	{
+		if (enabled) {
+			GUIRoot.Instance.SetGUIState ("pause");
+		}
+	}
+	
+	public void ShowButton(bool isVisible = false) {
+		if (isVisible) {
+			this.gameObject.transform.localScale = startScale;
+		}
+		else {
+			this.gameObject.transform.localScale = new Vector3(0.0001f,0.0001f,0.0001f);	
+		}
+	}
+}

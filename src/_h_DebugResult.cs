@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class _h_DebugResult : MonoBehaviour
+{
+	
+	// Use this for initialization
+	public _h_DebugResult ( )
+	{
+	
+	}
+	
+	public void ShowResult (string result)
+	{
+		this.gameObject.GetComponent<TextMesh> ().text = result;
+		((MeshRenderer)this.gameObject.GetComponent<MeshRenderer> ()).enabled = true;
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class _h_Gizmo : MonoBehaviour
+{
+	private Vector3 scl = new Vector3 (0.3f, 0.3f, 0.3f);	
+	// Use this for initialization
+	public _h_Gizmo ( )
+	{
+	
+	}
+	
+	void OnDrawGizmos ()
+	{
+		Gizmos.color = Color.white;
+		Gizmos.DrawWireSphere (this.transform.position, 0.5f);
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class _h_GizmoDirection : MonoBehaviour
+{
+	
+	private Vector3 scl = new Vector3 (0.3f, 0.3f, 0.3f);	
+	// Use this for initialization
+	public _h_GizmoDirection ( )
+	{
+	
+	}
+	
+	void OnDrawGizmos ()
+	{
+		Gizmos.color = Color.white;
+		Gizmos.DrawWireSphere (this.transform.position, 0.5f);
+		
+		Gizmos.DrawLine (this.transform.position, this.transform.position + this.transform.forward * 5);
+	}
+}

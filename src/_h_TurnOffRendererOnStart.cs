@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class _h_TurnOffRendererOnStart : MonoBehaviour
+{
+	
+	// Use this for initialization
+	public _h_TurnOffRendererOnStart ( )
+	{
+	
+	}
+
+	void Start ()
+	{
+		((MeshRenderer)this.gameObject.GetComponent<MeshRenderer> ()).enabled = false;
+	}
+}

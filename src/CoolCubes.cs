@@ -17,11 +17,13 @@ public class CoolCubes
 	
 	[NotRenamed]    
 	public void twitterShare() {
+		Application.ExternalCall ("twitterShare");
 
 	}
 
 	[NotRenamed]
 	public void fbShare() {
+		Application.ExternalCall ("fbShare");
 
     }
 

@@ -58,6 +58,7 @@ public class GUIRoot : MonoBehaviour
 			guiStates["5_help"] = GameObject.Find ("5_help");			
 			guiStates["6_result"] = GameObject.Find ("6_result");			
 			guiStates["7_info"] = GameObject.Find ("7_info");		
+			guiStates["8_touchBrake"] = GameObject.Find ("8_touchBrake");
 			ResetGuiState ();
 			initialised = true;
 		}
@@ -224,7 +225,9 @@ public class GUIRoot : MonoBehaviour
 				SetGUIState (state);
 			}
 			else if (backTarget == "selection" || backTarget == "loading" || backTarget == "info") {
+				backTarget = null;
 				NewLevel (nextLevel);
+				return;
 			}
 			else {
 				ResetGuiState (true);

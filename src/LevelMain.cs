@@ -40,6 +40,9 @@ public class LevelMain : MonoBehaviour
 
 	public void LevelInit ()
 	{
+		foreach (Collider levelCollider in GetComponentsInChildren<Collider> ()) {
+			_mainObjects [levelCollider.GetInstanceID ()] = levelCollider.gameObject;
+		}
 		this.BroadcastMessage ("Init", SendMessageOptions.DontRequireReceiver);
 	}
 

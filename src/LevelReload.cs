@@ -8,7 +8,7 @@ public class LevelReload : MonoBehaviour
 	
 	private Rect areaPosition;
 
-	private bool beenHit = true;
+	private bool beenHit = false;
 
 	private bool showLocal;
 

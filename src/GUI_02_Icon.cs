@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GUI_02_Icon : MonoBehaviour
+{
+	public enum LevelStatusOptions { Locked = -1 }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class _g_LevelController : MonoBehaviour
+{
+	public static bool GUITouch = false;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class _g_PlayerController : MonoBehaviour
+{
+	public Rigidbody rb;
+
+	void Awake ()
+	{
+		rb = GetComponent<Rigidbody> ();
+	}
+}

@@ -19,7 +19,7 @@ public class Follow : MonoBehaviour
 		if (offset.magnitude > maxDistance) {
 			this.transform.position = target.transform.position + targetOffset;
 		}else {
-			this.transform.position += offset * followSpeed + targetOffset;
+			this.transform.position += (offset + targetOffset) * followSpeed;
 		}
 	}
 }

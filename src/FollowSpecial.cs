@@ -28,7 +28,7 @@ public class FollowSpecial : MonoBehaviour
 			tempPos = target.transform.position + targetOffset;
 		}
 		else {
-			tempPos += offset * followSpeed + targetOffset;
+			tempPos = this.transform.position + (offset + targetOffset) * followSpeed;
 		}
 		this.transform.position = this.tempPos;
 	}

@@ -92,9 +92,9 @@ public class GUIRoot : MonoBehaviour
 				SetGUIState ("selection");
 				break;
 			}
-			if(Input.GetKeyDown(KeyCode.Menu)) {				
-				SetGUIState ("selection");
-			}
+		}
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown (KeyCode.Menu) && !blockBack) {
+			SetGUIState ("selection");
 		}
 		
 		if (loadLevelTime > -1 && Time.realtimeSinceStartup > loadLevelTime) {

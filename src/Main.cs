@@ -22,7 +22,7 @@ public class Main : MonoBehaviour
 		if (GameManager.LoadedFromLevel) {
 			GameManager.Instance.StartLevel ();
 		}
-		else {
+		else if (GUIRoot.Instance) {
 			GUIRoot.Instance.TriggerEvent ("readyToPlay");
 		}
 	}

@@ -5,6 +5,7 @@ public class SoundManager : MonoBehaviour
 	public bool Mute = false;
 
 	private AudioSource moveSound;
+	private AudioSource eventSound;
 
 	private static SoundManager _instance;
 	public static SoundManager Instance {
@@ -21,12 +22,13 @@ public class SoundManager : MonoBehaviour
 		moveSound = gameObject.AddComponent<AudioSource> ();
 		moveSound.clip = Resources.Load ("move", typeof(AudioClip)) as AudioClip;
 		moveSound.loop = true;
+		eventSound = gameObject.AddComponent<AudioSource> ();
 	}
 
 	public void EventCall (string evt, float volume = 1f, string objectName = "")
 	{
 		if (!Mute) {
-			moveSound.PlayOneShot (Resources.Load (evt + objectName, typeof(AudioClip)) as AudioClip, volume);
+			eventSound.PlayOneShot (Resources.Load (evt + objectName, typeof(AudioClip)) as AudioClip, volume);
 		}
 	}
 

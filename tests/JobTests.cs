@@ -228,9 +228,9 @@ public class JobTests
 		Expect ("key Escape", "selection");
 		Expect ("key Escape", "title");
 		Assert.DoesNotContain ("Quit", output.ToString ());
-		Host.Command ("key Escape Menu");
+		Host.Command ("key Escape");
 		Assert.Contains ("Quit", output.ToString ());
-		Assert.Equal ("selection", State);
+		Expect ("key Menu", "selection");
 	}
 
 	[Fact]
@@ -257,6 +257,8 @@ public class JobTests
 		Host.Step ();
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Null (Find ("DisableOnRun"));
+
+		Assert.Contains ("state: none", Play ("Main"));
 
 		Play ("Level4 WithGUI");
 		Assert.Equal ("ingame", State);
@@ -290,6 +292,9 @@ public class JobTests
 		Host.Command ("hit Wall 40");
 		Assert.Single (output.ToString ().Split ('\n'), l => l.StartsWith ("sound bump"));
 		Assert.False (move.isPlaying);
+		SoundManager.Instance.Mute = false;
+		Host.Command ("hit Wall 30");
+		Assert.Equal ("sound bumpWall 0.5", output.ToString ().Split ('\n').Last (l => l.StartsWith ("sound bump")));
 	}
 
 	[Fact]
@@ -304,6 +309,11 @@ public class JobTests
 		Host.Command ("wait 0");
 		Assert.Equal (3f, camera.position.x, 3);
 		TimeManager.TimePaused (false);
+		Find ("Camera").GetComponent<Follow> ().targetOffset = new Vector3 (0, 0, -10);
+		for (int i = 0; i < 30; i++) {
+			Host.Command ("wait 0");
+		}
+		Assert.Equal (-10f, camera.position.z, 2);
 		Find ("Camera").GetComponent<Follow> ().maxDistance = 1;
 		Find ("Light").GetComponent<FollowSpecial> ().maxDistance = 1;
 		Host.Command ("move __player 50 0 0");

@@ -7,7 +7,7 @@ public class GUI_01_BtnSettings : GUI_Btn
 	private void OnClick ()
 	{
 		if (enabled) {
-			UIPanel _uiObject = GameObject.Find ("Flash Panel fixed 4:3").gameObject.GetComponent<UIPanel> ();
+			UIPanel _uiObject = GameObject.Find ("Flash Panel fixed 4:3").GetComponent<UIPanel> ();
 			_uiObject.gameObject.SetActive (false);			
 		}
 	}

@@ -10,7 +10,7 @@ public class GUI_01_dotanimate : MonoBehaviour
 	{
 		_idx = int.Parse(gameObject.name.Substring(gameObject.name.Length-1, 1));
 		gameObject.GetComponent<UISprite>().enabled = false;
-		this.Invoke("toggle", (float)_idx * _startTime);
+		this.Invoke("toggle", _idx * _startTime);
 	}
 	
 	private void toggle()

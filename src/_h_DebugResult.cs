@@ -12,6 +12,6 @@ public class _h_DebugResult : MonoBehaviour
 	public void ShowResult (string result)
 	{
 		this.gameObject.GetComponent<TextMesh> ().text = result;
-		((MeshRenderer)this.gameObject.GetComponent<MeshRenderer> ()).enabled = true;
+		this.gameObject.GetComponent<MeshRenderer> ().enabled = true;
 	}
 }

@@ -11,6 +11,6 @@ public class _h_TurnOffRendererOnStart : MonoBehaviour
 
 	void Start ()
 	{
-		((MeshRenderer)this.gameObject.GetComponent<MeshRenderer> ()).enabled = false;
+		this.gameObject.GetComponent<MeshRenderer> ().enabled = false;
 	}
 }

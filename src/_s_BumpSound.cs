@@ -14,7 +14,7 @@ public class _s_BumpSound : MonoBehaviour
 	private void Init ()
 	{
 		hasInit = true;
-		playerScript = GameObject.Find ("__player").gameObject.GetComponent<_g_PlayerController> ();
+		playerScript = GameObject.Find ("__player").GetComponent<_g_PlayerController> ();
 	}
 	
 	void FixedUpdate ()

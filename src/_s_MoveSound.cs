@@ -7,7 +7,7 @@ public class _s_MoveSound : MonoBehaviour
 	
 	private void Init ()
 	{
-		playerScript = GameObject.Find ("__player").gameObject.GetComponent<_g_PlayerController> ();
+		playerScript = GameObject.Find ("__player").GetComponent<_g_PlayerController> ();
 	}
 
 	void OnTriggerStay (Collider collider)

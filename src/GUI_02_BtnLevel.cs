@@ -35,7 +35,7 @@ public class GUI_02_BtnLevel : GUI_Btn
 			_levelStatus = GameProgress.Instance.LevelStatus [_level];
 		}
 		
-		Vector3 sc = new Vector3 (1, 1, 1);
+		Vector3 sc = Vector3.one;
 		if (_levelStatus == (int)GUI_02_Icon.LevelStatusOptions.Locked) {
 			_btnIcon.spriteName = "2_select_lock";
 			sc = new Vector3 (48, 70, 1);

@@ -34,7 +34,6 @@ public class GUI_02_LevelRating : MonoBehaviour {
 		if (!initialized) {
 			Awake ();
 		}
-		_starRating = -1;
 		_starRating = GameProgress.Instance.LevelStatus[_level];
 		switch (_starRating) {
 		case -1:

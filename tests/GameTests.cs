@@ -7,8 +7,8 @@ using Xunit;
 // The engine's world is static: the tests run one after another.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// The jobs of the game, played through the example's scenes as a user would.
-public class JobTests
+// What the game does, played through the example's scenes as a user would.
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter ();
 

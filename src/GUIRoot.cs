@@ -273,12 +273,12 @@ public class GUIRoot : MonoBehaviour
 	
 	private void ResetGuiState (bool resetBG = false)
 	{
-		foreach (KeyValuePair<string, GameObject> ind in guiStates) {
-			if (!resetBG && ind.Key == "99_bg") {
+		foreach (KeyValuePair<string, GameObject> guiState in guiStates) {
+			if (!resetBG && guiState.Key == "99_bg") {
 				continue;
 			}
-			if (ind.Value) {
-				ind.Value.SetActive (false);
+			if (guiState.Value) {
+				guiState.Value.SetActive (false);
 			}
 		}
 	}
